@@ -98,7 +98,7 @@ public static class Player {
         foreach (Component c in scripts.ToList())
             c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(c, args);
     }
-    static IEnumerable<Component> All() => scene.ToList().SelectMany(g => g.components);
+    static IEnumerable<Component> All() => scene.SelectMany(g => g.components);
     public static void Frame() {
         Send(All().Where(started.Add), "Start");
         var spheres = scene.Where(g => g.GetComponent<SphereCollider>() != null).ToList();

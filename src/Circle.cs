@@ -32,6 +32,9 @@ public class Circle : MonoBehaviour {
     public void ChangeDirection(){
         direction *= -1.0f;
     }
+    public void Shrink(){
+        direction = -1.0f;
+    }
     public float GetRadius(){
         return radius;
     }
@@ -59,14 +62,14 @@ public class Circle : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Only the other circle is flipped and nudged one step; this circle flips when the other
-    /// receives its own callback.
+    /// Only the other circle is turned to shrink and nudged one step; this circle turns when the
+    /// other receives its own callback.
     /// </summary>
     private void OnCollisionEnter(Collision myTrigger){
         Debug.Log("L:LKJHL:KJLK:JL:KJLKJ");
         if(myTrigger.gameObject.GetComponent<Circle>() != null){
                   Debug.Log("Box went through!");
-            myTrigger.gameObject.GetComponent<Circle>().ChangeDirection();
+            myTrigger.gameObject.GetComponent<Circle>().Shrink();
             myTrigger.gameObject.GetComponent<Circle>().AddRadius(MainScript.SPEED);
         }
     }

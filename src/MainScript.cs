@@ -51,13 +51,12 @@ public partial class MainScript : MonoBehaviour {
             c.transform.localScale = constVector * c.GetComponent<Circle>().GetRadius();
             c.GetComponent<Circle>().AddRadius(MainScript.SPEED);
          
-            // Each touching pair is seen twice per frame, once from each side, so both double
-            // flips cancel.
+            // Each touching pair is seen twice per frame, once from each side; both then shrink.
             foreach (GameObject d in circles){
                 if(d != c){
                     if(Vector3.Distance(c.transform.position, d.transform.position) < (c.GetComponent<Circle>().GetRadius() + d.GetComponent<Circle>().GetRadius())){
-                        c.GetComponent<Circle>().ChangeDirection();
-                        d.GetComponent<Circle>().ChangeDirection();
+                        c.GetComponent<Circle>().Shrink();
+                        d.GetComponent<Circle>().Shrink();
                         clips[rand.Next(clips.Length)].audio.Play();
                     }
                 }

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: only what the game and example/ call; Player.Frame() runs one frame.
+// Stands in for the Unity engine: only what the game and example/ call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,7 +7,7 @@ using System.Reflection;
 namespace UnityEngine;
 
 public record struct Vector3(float x, float y, float z) {
-    public static Vector3 operator *(Vector3 v, float f) => new Vector3(v.x * f, v.y * f, v.z * f);
+    public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
     public static float Distance(Vector3 a, Vector3 b) =>
         System.Numerics.Vector3.Distance(new(a.x, a.y, a.z), new(b.x, b.y, b.z));
 }
@@ -50,11 +50,11 @@ public class Object {
 }
 public class Transform {
     public Vector3 position;
-    public Vector3 localScale = new Vector3(1, 1, 1);
+    public Vector3 localScale = new(1, 1, 1);
 }
 public class GameObject : Object {
-    internal List<Component> components = new List<Component>();
-    public Transform transform = new Transform();
+    internal List<Component> components = new();
+    public Transform transform = new();
     public GameObject(string name) { this.name = name; Player.scene.Add(this); }
     public Component AddComponent(Type type) {
         var c = (Component)Activator.CreateInstance(type);
@@ -72,20 +72,20 @@ public class Component : Object {
 public class MonoBehaviour : Component { }
 public record Collision(GameObject gameObject);
 public class SphereCollider : Component { }
-// The sound has no clip: playing it logs the object's name.
+// No clip: playing logs the object's name.
 public class AudioSource : Component {
     public void Play() => Debug.Log("Play " + gameObject.name);
 }
 public class LineRenderer : Component {
     public Vector3[] points;
-    public bool useWorldSpace = true;
+    public bool useWorldSpace;
     public void SetVertexCount(int count) => points = new Vector3[count];
     public void SetPosition(int index, Vector3 position) => points[index] = position;
 }
 // Orthographic at z = -10 looking at (0, 0) over an 800 x 600 pixel screen, 60 pixels a unit.
 public class Camera {
-    public static Camera main = new Camera();
-    public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3((p.x - 400) / 60, (p.y - 300) / 60, p.z - 10);
+    public static Camera main = new();
+    public Vector3 ScreenToWorldPoint(Vector3 p) => new((p.x - 400) / 60, (p.y - 300) / 60, p.z - 10);
 }
 public static class Player {
     public static List<GameObject> scene = new(), destroyed = new();

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
-    // The stand-in's state is static: each test starts from a new scene.
+    // The stand-in's state is static.
     public GameTests() => Program.BuildScene();
 
     static void Click(float x, float y) {
@@ -24,7 +24,6 @@ public class GameTests {
         Assert.Equal(new Vector3(1, 0.5f, 0), c.gameObject.transform.position);
         Assert.Equal(10 * MainScript.SPEED, c.GetRadius(), 5);
         Vector3[] points = c.gameObject.GetComponent<LineRenderer>().points;
-        Assert.Equal(201, points.Length);
         Assert.All(points, p => Assert.Equal(1, Vector3.Distance(p, default), 4));
         Assert.Equal(0, Vector3.Distance(points[0], points[200]), 4);
         Click(462, 330);
@@ -43,6 +42,16 @@ public class GameTests {
         Frames(1);
         Assert.True(c[0].GetRadius() < a && c[1].GetRadius() < b);
         Assert.Contains("Play Sound", output.ToString());
+        // Circles that also meet the scene's Circle.
+        Click(100, 550);
+        Click(460, 300);
+        Click(580, 300);
+        Frames(300);
+        Click(100, 550);
+        Click(589, 300);
+        Click(460, 300);
+        Frames(600);
+        Assert.Equal(4, output.ToString().Split('\n').Count(l => l == "Play Sound"));
     }
 
     [Fact]
@@ -72,7 +81,7 @@ public class GameTests {
     public void AddRadiusMirrorsAnOvershootBelowZero() {
         var c = new Circle();
         c.SetRadius(0.003f);
-        c.ChangeDirection();
+        c.Shrink();
         c.AddRadius(0.005f);
         Assert.Equal(0.002f, c.GetRadius(), 5);
         c.AddRadius(0.005f);

@@ -72,7 +72,7 @@ public class Component : Object {
 public class MonoBehaviour : Component { }
 public record Collision(GameObject gameObject);
 public class SphereCollider : Component { }
-// No clip: playing logs the object's name.
+// Playing logs the object's name.
 public class AudioSource : Component {
     public void Play() => Debug.Log("Play " + gameObject.name);
 }

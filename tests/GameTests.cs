@@ -24,6 +24,7 @@ public class GameTests {
         Assert.Equal(new Vector3(1, 0.5f, 0), c.gameObject.transform.position);
         Assert.Equal(10 * MainScript.SPEED, c.GetRadius(), 5);
         Vector3[] points = c.gameObject.GetComponent<LineRenderer>().points;
+        Assert.Equal(201, points.Length);
         Assert.All(points, p => Assert.Equal(1, Vector3.Distance(p, default), 4));
         Assert.Equal(0, Vector3.Distance(points[0], points[200]), 4);
         Click(462, 330);
@@ -42,7 +43,7 @@ public class GameTests {
         Frames(1);
         Assert.True(c[0].GetRadius() < a && c[1].GetRadius() < b);
         Assert.Contains("Play Sound", output.ToString());
-        // Circles that also meet the scene's Circle.
+        // Beside the scene's Circle.
         Click(100, 550);
         Click(460, 300);
         Click(580, 300);

@@ -65,12 +65,12 @@ public class Circle : MonoBehaviour {
     /// Only the other circle is turned to shrink and nudged one step; this circle turns when the
     /// other receives its own callback.
     /// </summary>
-    private void OnCollisionEnter(Collision myTrigger){
+    private void OnCollisionEnter(Collision collision){
         Debug.Log("L:LKJHL:KJLK:JL:KJLKJ");
-        if(myTrigger.gameObject.GetComponent<Circle>() != null){
+        if(collision.gameObject.GetComponent<Circle>() != null){
                   Debug.Log("Box went through!");
-            myTrigger.gameObject.GetComponent<Circle>().Shrink();
-            myTrigger.gameObject.GetComponent<Circle>().AddRadius(MainScript.SPEED);
+            collision.gameObject.GetComponent<Circle>().Shrink();
+            collision.gameObject.GetComponent<Circle>().AddRadius(MainScript.SPEED);
         }
     }
 }

@@ -49,7 +49,7 @@ public partial class MainScript : MonoBehaviour {
         foreach (GameObject c in circles){
             // Scale uses the radius from before this frame's step, lagging it by one step.
             c.transform.localScale = constVector * c.GetComponent<Circle>().GetRadius();
-            c.GetComponent<Circle>().AddRadius(MainScript.SPEED);
+            c.GetComponent<Circle>().AddRadius(SPEED);
          
             // Each touching pair is seen twice per frame, once from each side; both then shrink.
             foreach (GameObject d in circles){
